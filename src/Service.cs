@@ -1627,7 +1627,7 @@ namespace ELLEDEX.Monitor.Cloud
 
 		private void Print(string title, string value)
 		{
-			
+			System.Diagnostics.Debug.WriteLine(title + value);
 		}
 
 		#endregion

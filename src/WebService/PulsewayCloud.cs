@@ -561,7 +561,7 @@ namespace ELLEDEX.Monitor.Cloud.WebService {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.18408")]
-    public delegate void GetServerInfoCompletedEventHandler(object sender, GetServerInfoCompletedEventArgs e);
+    public delegate void GetServerInfoCompletedEventHandler(object sender, GetServerInfoForAccountCompletedEventArgs e);
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.18408")]
     public delegate void GetServerInfoForAccountCompletedEventHandler(object sender, GetServerInfoForAccountCompletedEventArgs e);
@@ -632,6 +632,62 @@ namespace ELLEDEX.Monitor.Cloud.WebService {
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.18408")]
     public delegate void SetPluginPageDetailsCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
+
+    /// <summary>
+    /// The client proxy of the cloud web service. Each method sends one SOAP call and waits for
+    /// its reply; a failed call throws.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.18408")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="CloudSoap", Namespace="http://cloud.melderel.com/Cloud")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(State))]
+    public partial class Cloud : System.Web.Services.Protocols.SoapHttpClientProtocol {
+        
+        public Cloud() {
+            this.Url = global::ELLEDEX.Monitor.Cloud.Properties.Settings.Default.PCMonitorCloud_WebService_Cloud;
+        }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://cloud.melderel.com/Cloud/RegisterInstance", RequestNamespace="http://cloud.melderel.com/Cloud", ResponseNamespace="http://cloud.melderel.com/Cloud", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public Request[] RegisterInstance(string username, string password, string apiKey, int version, ComputerInformation computerInformation) {
+            object[] results = this.Invoke("RegisterInstance", new object[] {
+                        username, password, apiKey, version, computerInformation});
+            return ((Request[])(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://cloud.melderel.com/Cloud/GetServerInfoForAccount", RequestNamespace="http://cloud.melderel.com/Cloud", ResponseNamespace="http://cloud.melderel.com/Cloud", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public ServerInfo GetServerInfoForAccount(string username, string password, string apiKey, int version) {
+            object[] results = this.Invoke("GetServerInfoForAccount", new object[] {
+                        username, password, apiKey, version});
+            return ((ServerInfo)(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://cloud.melderel.com/Cloud/SetInstanceDetails", RequestNamespace="http://cloud.melderel.com/Cloud", ResponseNamespace="http://cloud.melderel.com/Cloud", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void SetInstanceDetails(string username, string password, string apiKey, int version, string computerIdentifier, ComputerDetails computerDetails) {
+            this.Invoke("SetInstanceDetails", new object[] {
+                        username, password, apiKey, version, computerIdentifier, computerDetails});
+        }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://cloud.melderel.com/Cloud/SetPluginPageDetails", RequestNamespace="http://cloud.melderel.com/Cloud", ResponseNamespace="http://cloud.melderel.com/Cloud", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void SetPluginPageDetails(string username, string password, string apiKey, int version, string computerIdentifier, int pageId, PluginPage pluginPage) {
+            this.Invoke("SetPluginPageDetails", new object[] {
+                        username, password, apiKey, version, computerIdentifier, pageId, pluginPage});
+        }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://cloud.melderel.com/Cloud/SendNotification", RequestNamespace="http://cloud.melderel.com/Cloud", ResponseNamespace="http://cloud.melderel.com/Cloud", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool SendNotification(string username, string password, string apiKey, int version, string computerIdentifier, string dateTime, NotificationPriority priority, string message) {
+            object[] results = this.Invoke("SendNotification", new object[] {
+                        username, password, apiKey, version, computerIdentifier, dateTime, priority, message});
+            return ((bool)(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://cloud.melderel.com/Cloud/AcknowledgeCommandRequest", RequestNamespace="http://cloud.melderel.com/Cloud", ResponseNamespace="http://cloud.melderel.com/Cloud", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool AcknowledgeCommandRequest(string username, string password, string apiKey, int version, string computerIdentifier, int requestId) {
+            object[] results = this.Invoke("AcknowledgeCommandRequest", new object[] {
+                        username, password, apiKey, version, computerIdentifier, requestId});
+            return ((bool)(results[0]));
+        }
+    }
 }
 
 #pragma warning restore 1591
