@@ -613,10 +613,10 @@ namespace ELLEDEX.Monitor.Cloud
 					return;
 				}
 
-				s = request.Arguments.Substring(index + 14);
+				s = request.Arguments.Substring(index + 3);
 				index = s.IndexOf("#!#");
 				string inputId = s.Substring(0, index);
-				string inputValue = s.Substring(index + 14);
+				string inputValue = s.Substring(index + 3);
 				
 				// No event is raised when no handler is attached. The value is then lost rather
 				// than queued.
@@ -722,10 +722,10 @@ namespace ELLEDEX.Monitor.Cloud
 				int index = request.Arguments.IndexOf("#!#");
 				int id = int.Parse(request.Arguments.Substring(0, index));
 
-				string s = request.Arguments.Substring(index + 14);
+				string s = request.Arguments.Substring(index + 3);
 				index = s.IndexOf("#!#");
 				string newComputerIdentifier = s.Substring(0, index);
-				string originalComputerIdentifier = s.Substring(index + 14);
+				string originalComputerIdentifier = s.Substring(index + 3);
 
 				Thread thrAsync = new Thread(AcknowledgeCommandRequestAsyncImpl);
 				thrAsync.Priority = ThreadPriority.BelowNormal;
@@ -1011,7 +1011,7 @@ namespace ELLEDEX.Monitor.Cloud
 					return;
 				}
 
-				int commandId = int.Parse(arguments.Substring(index + 14));
+				int commandId = int.Parse(arguments.Substring(index + 3));
 				if (OnCommandReceived != null)
 				{
 					OnCommandReceived.Invoke(commandId, mobileDeviceIdentifier);
@@ -1057,10 +1057,10 @@ namespace ELLEDEX.Monitor.Cloud
 					return;
 				}
 
-				arguments = arguments.Substring(index + 14);
+				arguments = arguments.Substring(index + 3);
 				index = arguments.IndexOf("#!#");
 				int pageId = int.Parse(arguments.Substring(0, index));
-				int commandId = int.Parse(arguments.Substring(index + 14));
+				int commandId = int.Parse(arguments.Substring(index + 3));
 				if (OnPageCommandReceived != null)
 				{
 					OnPageCommandReceived.Invoke(pageId, commandId, mobileDeviceIdentifier);
@@ -1103,7 +1103,7 @@ namespace ELLEDEX.Monitor.Cloud
 					return;
 				}
 
-				int pageId = int.Parse(arguments.Substring(index + 14));
+				int pageId = int.Parse(arguments.Substring(index + 3));
 				if (OnPageRequest != null)
 				{
 					OnPageRequest.Invoke(pageId, mobileDeviceIdentifier);
@@ -1126,7 +1126,7 @@ namespace ELLEDEX.Monitor.Cloud
 				int i = r.Arguments.IndexOf("#!#");
 				int requestId = int.Parse(r.Arguments.Substring(0, i));
 
-				string password = r.Arguments.Substring(i + 14);
+				string password = r.Arguments.Substring(i + 3);
 				_Password = password;
 
 				Thread thrAsync = new Thread(AcknowledgeCommandRequestAsyncImpl);
