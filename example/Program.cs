@@ -57,6 +57,8 @@ namespace Example
 			s_service.OnPickListInputValueChanged += (inputId, value) => { s_pickListItemId = value; Print(inputId, value); };
 
 			s_service.Start(args[0], args[1], args[2], args.Length > 3 ? args[3] : null);
+			if (!s_service.Started)
+				return;
 			Console.WriteLine("Started as device " + s_service.InstanceIdentifier + "; press Enter to stop");
 			Console.ReadLine();
 			s_service.Stop();
