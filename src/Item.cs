@@ -137,13 +137,12 @@ namespace ELLEDEX.Monitor.Cloud
 		/// <param name="item">The item.</param>
 		public void Add(Item item)
 		{
-			// Verify that the item may be added to the list.
-			this.VerifyItem(item);
-
-			// This point is reached only after VerifyItem has accepted the item. A null item, an
-			// unassigned id or a duplicate id throws before the list changes.
+			// A null item, an unassigned id or a duplicate id throws before the list changes. The
+			// check and the add hold one lock, so two threads cannot add the same id.
 			lock (m_innerList)
 			{
+				// Verify that the item may be added to the list.
+				this.VerifyItem(item);
 			    m_innerList.Add(item);
 			}
 		}

@@ -138,11 +138,11 @@ namespace ELLEDEX.Monitor.Cloud
 		/// <param name="item">The item to add.</param>
 		public void Add(PickListItem item)
 		{
-			// Throws before the lock is taken for a null item, an id of zero or less, or an id
-			// already in the list.
-			this.VerifyItem(item);
+			// Throws for a null item, an id of zero or less, or an id already in the list. The
+			// check and the add hold one lock, so two threads cannot add the same id.
 			lock(m_innerList)
 			{
+				this.VerifyItem(item);
 				this.m_innerList.Add(item);
 			}
 		}

@@ -74,7 +74,6 @@ namespace ELLEDEX.Monitor.Cloud
 		private int _MaxInterval = 15;
 
 		private bool _NotifyWhenOffline = true;
-		private bool _FirstStartOccurrence = true;
 
 		private Groups _InstanceDetails = null;
 
@@ -131,7 +130,7 @@ namespace ELLEDEX.Monitor.Cloud
 					if ((_InstanceIdentifierSuffix != null) && (_InstanceIdentifierSuffix.Trim().Length > 0))
 						s += "|" + _InstanceIdentifierSuffix.Trim().ToLower();
 
-					s = "{" + MD5(s);
+					s = MD5(s);
 				}
 				catch
 				{
@@ -349,14 +348,8 @@ namespace ELLEDEX.Monitor.Cloud
 				{
 					webService = CreateWebServiceClient();
 
-					if (!_FirstStartOccurrence)
-					{
-						//Register this instance and perform the returned requests
-						PerformRequests(webService.RegisterInstance(_Username, _Password, _ApiKey, 0, GetCloudComputerInformation()));
-					}
-					// From here on, every poll registers the instance and receives its pending
-					// requests.
-					_FirstStartOccurrence = false;
+					//Register this instance and perform the returned requests
+					PerformRequests(webService.RegisterInstance(_Username, _Password, _ApiKey, 0, GetCloudComputerInformation()));
 
 					// Runs after PerformRequests, so the interval is adjusted using the count from
 					// this poll.
@@ -497,7 +490,7 @@ namespace ELLEDEX.Monitor.Cloud
 					return;
 				}
 
-				DebugPrint("Request " + request.Command.ToString() + " with arguments " + request.Arguments.Replace("#!#","|") + " received for device id " + request.MobileDeviceIdentifier);
+				DebugPrint("Request " + request.Command.ToString() + " with arguments " + (request.Arguments == null ? "" : request.Arguments.Replace("#!#","|")) + " received for device id " + request.MobileDeviceIdentifier);
 
 				if (request.Command == ELLEDEX.Monitor.Cloud.WebService.Command.GET_COMPUTER_DETAILS)
 				{
@@ -891,6 +884,10 @@ namespace ELLEDEX.Monitor.Cloud
 					{
 						_DefaultInterval = details.MinRefreshInterval;
 						_MaxInterval = details.MaxRefreshInterval;
+						if (_UpdateTimer.Interval < _DefaultInterval * 1000)
+							_UpdateTimer.Interval = (uint)(_DefaultInterval * 1000);
+						if (_UpdateTimer.Interval > _MaxInterval * 1000)
+							_UpdateTimer.Interval = (uint)(_MaxInterval * 1000);
 						ModifyIntervalIfCommsError();
 					}
 					

@@ -215,7 +215,7 @@ namespace ELLEDEX.Monitor.Cloud.Tests
 			Service stopped = Start("Remote stop");
 			Service disabled = Start("Remote disable");
 			m_standIn.Queue(stopped, Command.STOP_MONITORING_SERVICE, "Stopped remotely");
-			m_standIn.Queue(disabled, Command.DISABLE_MONITORING_SERVICE, "");
+			m_standIn.Queue(disabled, Command.DISABLE_MONITORING_SERVICE, null);
 			Assert.Equal("exception Stopped remotely", m_events.Next());
 			Assert.False(stopped.Started);
 			Assert.True(SpinWait.SpinUntil(() => !disabled.Started, TimeSpan.FromSeconds(30)));
@@ -234,12 +234,35 @@ namespace ELLEDEX.Monitor.Cloud.Tests
 		}
 
 		[Fact]
+		public void Account_settings_bound_the_poll_interval_at_once()
+		{
+			Service service = Start("Intervals");
+			m_standIn.WaitForCalls("RegisterInstance", service.InstanceIdentifier, 3);
+			ServerInfo settings = m_standIn.Server.ServerInfo;
+			settings.MinRefreshInterval = 8;
+			settings.MaxRefreshInterval = 9;
+			try
+			{
+				service.Start("testuser", "password", "key", StandIn.ServerName);
+				int count = m_standIn.WaitForCalls("RegisterInstance", service.InstanceIdentifier).Count;
+				Thread.Sleep(7000);
+				Assert.InRange(m_standIn.WaitForCalls("RegisterInstance", service.InstanceIdentifier).Count, count, count + 2);
+			}
+			finally
+			{
+				settings.MinRefreshInterval = 1;
+				settings.MaxRefreshInterval = 2;
+			}
+		}
+
+		[Fact]
 		public void Identifier_ignores_case_and_outer_spaces_but_not_the_suffix()
 		{
 			Service[] services = {Create(" Same Name ", "TESTS "), Create("same name", " tests"), Create("same name", "tests", "second")};
 			foreach (Service service in services)
 				service.Start(" TestUser", "password", "key", StandIn.ServerName);
 			Assert.Equal(services[0].InstanceIdentifier, services[1].InstanceIdentifier);
+			Assert.Equal("13499bdb3036e45808b2c402a8b33bb6", services[1].InstanceIdentifier);
 			Assert.NotEqual(services[0].InstanceIdentifier, services[2].InstanceIdentifier);
 			m_standIn.WaitForCalls("RegisterInstance", services[1].InstanceIdentifier);
 		}

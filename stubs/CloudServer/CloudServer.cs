@@ -65,6 +65,15 @@ namespace Stubs
 			}
 		}
 
+		/// <summary>
+		/// The account settings that GetServerInfoForAccount answers with, which may be changed
+		/// while the server runs.
+		/// </summary>
+		public ServerInfo ServerInfo
+		{
+			get { return m_serverInfo; }
+		}
+
 		public void Start()
 		{
 			m_listener.Start();
