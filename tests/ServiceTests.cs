@@ -239,6 +239,7 @@ namespace ELLEDEX.Monitor.Cloud.Tests
 			Service service = Start("Intervals");
 			m_standIn.WaitForCalls("RegisterInstance", service.InstanceIdentifier, 3);
 			ServerInfo settings = m_standIn.Server.ServerInfo;
+			int min = settings.MinRefreshInterval, max = settings.MaxRefreshInterval;
 			settings.MinRefreshInterval = 8;
 			settings.MaxRefreshInterval = 9;
 			try
@@ -250,8 +251,8 @@ namespace ELLEDEX.Monitor.Cloud.Tests
 			}
 			finally
 			{
-				settings.MinRefreshInterval = 1;
-				settings.MaxRefreshInterval = 2;
+				settings.MinRefreshInterval = min;
+				settings.MaxRefreshInterval = max;
 			}
 		}
 
