@@ -294,7 +294,7 @@ namespace ELLEDEX.Monitor.Cloud
 		/// </summary>
 		private void TimedEvent_Update(object sender, ElapsedEventArgs e)
 		{
-			UpdateDateCloudAsync();
+			UpdateCloudAsync();
 		}
 
 		private void TimedEvent_Details(object sender, ElapsedEventArgs e)
@@ -302,7 +302,7 @@ namespace ELLEDEX.Monitor.Cloud
 			RefreshDetailsCloudAsync();
 		}
 
-		private void UpdateDateCloudAsync()
+		private void UpdateCloudAsync()
 		{
 			try
 			{
@@ -311,7 +311,7 @@ namespace ELLEDEX.Monitor.Cloud
 					return;
 				}
 
-                Thread thrAsync = new Thread(UpdateDateCloudAsyncImpl);
+                Thread thrAsync = new Thread(UpdateCloudAsyncImpl);
 				thrAsync.Priority = ThreadPriority.Normal;
 				thrAsync.Start();
 			}
@@ -325,7 +325,7 @@ namespace ELLEDEX.Monitor.Cloud
 		/// Only one update runs at a time: a tick that arrives while one is in flight just returns.
 		/// The flag is not locked, so two ticks racing can both pass the check.
 		/// </summary>
-		private void UpdateDateCloudAsyncImpl()
+		private void UpdateCloudAsyncImpl()
 		{
 			try
 			{
