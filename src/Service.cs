@@ -1215,11 +1215,11 @@ namespace ELLEDEX.Monitor.Cloud
 				{
 					foreach (Group g in groups)
 					{
-						ELLEDEX.Monitor.Cloud.WebService.PluginGroup plugingGroup = GetCloudPluginGroup(g);
+						ELLEDEX.Monitor.Cloud.WebService.PluginGroup pluginGroup = GetCloudPluginGroup(g);
 
-						if (plugingGroup != null)
+						if (pluginGroup != null)
 						{
-							l.Add(plugingGroup);
+							l.Add(pluginGroup);
 						}
 					}
 				}
