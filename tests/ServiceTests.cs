@@ -9,7 +9,7 @@ using Xunit;
 namespace ELLEDEX.Monitor.Cloud.Tests
 {
 	/// <summary>
-	/// The jobs of a host's Service, started against the stand-in cloud server.
+	/// A host's use of a Service, started against the stand-in cloud server.
 	/// </summary>
 	[Collection("stand-in")]
 	public class ServiceTests : IDisposable
